@@ -22,7 +22,7 @@ namespace C1DigiUserSoft
     /// Read positions count two units per recorded second. Errors are reported inside the method
     /// and never thrown to the caller.
     /// </summary>
-    private void SubDegiGrafuMaxPoint_NEW(DigiV00106F objForm, DateTime printStartPageDate, int Ipage, [Optional, DefaultParameterValue(24)] object pTimeType)
+    internal void SubDegiGrafuMaxPoint_NEW(DigiV00106F objForm, DateTime printStartPageDate, int Ipage, [Optional, DefaultParameterValue(24)] object pTimeType)
     {
       int Ytemp = 0;
       checked
