@@ -310,7 +310,9 @@ namespace C1DigiUserSoft
               startIndex = seconds % 28800;
               startIndex /= 60;
             }
-            if (Strings.Format((object) printStartPageDate.AddHours(8.0), "yyyy/MM/dd HH").CompareTo(Strings.Format((object) submain.CLS99999.gdtBasic[0].RecEnd, "yyyy/MM/dd HH")) < 0)
+            // As in the 4-minute view, the comparison is <=, so an end in the hour right after the
+            // page also draws the whole page.
+            if (Strings.Format((object) printStartPageDate.AddHours(8.0), "yyyy/MM/dd HH").CompareTo(Strings.Format((object) submain.CLS99999.gdtBasic[0].RecEnd, "yyyy/MM/dd HH")) <= 0)
             {
               endIndex = 481;
             }
@@ -749,8 +751,8 @@ namespace C1DigiUserSoft
               xPos = xOrigin + xStep * (endIndex % 480);
               vsPrinter.X1 = (object) xPos;
               vsPrinter.X2 = (object) xPos;
-              // The read position here is endIndex + 1 on its own, with no page offset added.
-              ret = DTSA_ExpandDataRead(endIndex + 1, 1, ref submain.CLS99999.grEXPDATREAD_TBL);
+              // The end column's unit on this page, the one after the loop's last read.
+              ret = DTSA_ExpandDataRead((int) (baseOffset + (long) endIndex), 1, ref submain.CLS99999.grEXPDATREAD_TBL);
               if (ret == 0)
               {
                 vsPrinter.PenColor = Color.DarkRed;

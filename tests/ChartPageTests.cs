@@ -99,4 +99,22 @@ public class ChartPageTests
     AssertLine(form, 1000, 14850, 1000, 14100);
     AssertLine(form, 1020, 14100, 1020, 14400);
   }
+
+  [Fact]
+  public void EightHourPageDrawsToItsEndWhenRecordingEndsInTheNextHour()
+  {
+    // 13:30 to 16:30 on the 08:00 page: columns 330 to 480.
+    DigiV00106F form = Start("2026/12/01 13:30:00", Units(21601, 500, 1500), "8", "2026/12/01 08:00");
+    Assert.True(DrawsAt(form, 7600));
+    Assert.True(DrawsAt(form, 10600));
+  }
+
+  [Fact]
+  public void FourMinuteFinalPointReadsTheUnitOnThisPage()
+  {
+    // 23:00:00 to 00:03:00 the next day; on the 00:00 page the end is column 360.
+    DigiV00106F form = Start("2026/12/01 23:00:00", Units(7561, 600, 2000, 12345), "4", "2026/12/02 00:00");
+    Assert.True(DrawsAt(form, 8180));
+    Assert.True(DrawsAt(form, 8200));
+  }
 }
