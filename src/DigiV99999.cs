@@ -762,7 +762,9 @@ namespace C1DigiUserSoft
                 }
                 else
                 {
-                  Ytemp = (int) Math.Round(13700.0 - Conversion.Fix((double) submain.CLS99999.grEXPDATREAD_TBL.lSpd_Max / 10.0) * 30.0);
+                  Ytemp = (int) Math.Round(13700.0 - Conversion.Fix((double) submain.CLS99999.grEXPDATREAD_TBL.lSpd_Max / 5.0) * 15.0);
+                  if (submain.CLS99999.grEXPDATREAD_TBL.lSpd_Max % 5 > 2)
+                    Ytemp += -15;
                 }
                 if (Conversion.Fix((double) submain.CLS99999.grEXPDATREAD_TBL.lSpd_Min / 10.0) > 140.0)
                 {
