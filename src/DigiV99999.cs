@@ -596,7 +596,7 @@ namespace C1DigiUserSoft
                     Ybottom += -15;
                 }
                 if (Ytemp == Ybottom)
-                  Ybottom += -15;
+                  Ytemp += -15;
                 if (startIndex == index)
                   vsPrinter.DrawLine(xPos, Ytemp, xPos, Ybottom);
                 else if (speedPrevMin < Ytemp)
@@ -727,7 +727,7 @@ namespace C1DigiUserSoft
                   Ybottom = (int) Math.Round(15800.0 - Conversion.Fix((double) submain.CLS99999.grEXPDATREAD_TBL.lEng_Min / 100.0) * 15.0);
                 }
                 if (Ybottom == Ytemp)
-                  Ybottom += -1;
+                  Ytemp += -1;
                 if (startIndex == index)
                   vsPrinter.DrawLine(xPos, Ytemp, xPos, Ybottom);
                 else if (engPrevMin < Ytemp)
@@ -777,7 +777,7 @@ namespace C1DigiUserSoft
                     Ybottom += -15;
                 }
                 if (Ytemp == Ybottom)
-                  Ybottom += -1;
+                  Ytemp += -1;
                 if (startIndex == index)
                   vsPrinter.DrawLine(xPos, Ytemp, xPos, Ybottom);
                 else if (speedPrevMin < Ytemp)
@@ -889,7 +889,7 @@ namespace C1DigiUserSoft
                   Ybottom = (int) Math.Round(15800.0 - Conversion.Fix((double) submain.CLS99999.grEXPDATREAD_TBL.lEng_Min / 100.0) * 15.0);
                 }
                 if (Ybottom == Ytemp)
-                  Ybottom += -1;
+                  Ytemp += -1;
                 if (startIndex == index)
                   vsPrinter.DrawLine(xPos, Ytemp, xPos, Ybottom);
                 else if (engPrevMin < Ytemp)

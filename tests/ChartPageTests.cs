@@ -67,10 +67,13 @@ public class ChartPageTests
   public void FourMinuteViewDrawsColumnsOfHalfASecond()
   {
     DigiV00106F form = Start("2026/12/01 00:00:00", Units(10, 600, 2000, 12345), "4", "2026/12/01 00:00");
-    AssertLine(form, 1000, 11900, 1000, 11885);
+    AssertLine(form, 1000, 11885, 1000, 11900);
     AssertLine(form, 1000, 14332, 1000, 14332);
-    AssertLine(form, 1000, 15500, 1000, 15499);
+    AssertLine(form, 1000, 15499, 1000, 15500);
     AssertLine(form, 1000, 14332, 1020, 14333);
+    // A steady speed and engine speed keep drawing their marks after the first column.
+    AssertLine(form, 1020, 11885, 1020, 11900);
+    AssertLine(form, 1020, 15499, 1020, 15500);
   }
 
   [Fact]
