@@ -36,9 +36,9 @@ namespace C1DigiUserSoft
 
   public partial class DigiV99999
   {
-    public const int gckBuzzerHzMid_Min = 1000;
-    public const int gcTriasStartEnd = 400;
-    public const int gcTriasDaily = 1500;
+    public const int gcGraphXOrigin = 1000;
+    public const int gcGraphWidth = 400;
+    public const int gcDistanceBandSpan = 1500;
     public BASIC_TBL[] gdtBasic = new BASIC_TBL[1];
     public EXPDATAINFO_TIME_TBL grEXPDATAINFO_TIME_TBL;
     public EXPDATAINFO_NAME_TBL grEXPDATAINFO_NAME_TBL;

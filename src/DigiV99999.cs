@@ -33,8 +33,8 @@ namespace C1DigiUserSoft
         // One day column covers 180 seconds, which is 360 read units at two units per second. The
         // 8-hour view divides this by 3 to get 120 units per column.
         int blockSeconds = 360;
-        int xOrigin = gckBuzzerHzMid_Min;
-        int graphWidth = gcTriasStartEnd;
+        int xOrigin = gcGraphXOrigin;
+        int graphWidth = gcGraphWidth;
         // Column spacing is the graph width divided by 20 and rounded. Changing it moves every x
         // position on the page.
         int xStep = (int) Math.Round((double) graphWidth / 20.0);
@@ -641,7 +641,7 @@ namespace C1DigiUserSoft
                     }
                     else
                     {
-                      if (gcTriasDaily - endY > startY)
+                      if (gcDistanceBandSpan - endY > startY)
                         vsPrinter.Y1 = (object) (750 - startY);
                       else
                         vsPrinter.Y1 = (object) (endY - 750);
@@ -655,7 +655,7 @@ namespace C1DigiUserSoft
                   }
                   else
                   {
-                    if (endY > gcTriasDaily - startY)
+                    if (endY > gcDistanceBandSpan - startY)
                       vsPrinter.Y2 = (object) (750 - endY);
                     else
                       vsPrinter.Y2 = (object) (startY - 750);
@@ -678,7 +678,7 @@ namespace C1DigiUserSoft
                   }
                   else
                   {
-                    if (endY > gcTriasDaily - startY)
+                    if (endY > gcDistanceBandSpan - startY)
                       vsPrinter.Y2 = (object) (750 - endY);
                     else
                       vsPrinter.Y2 = (object) (startY - 750);
@@ -814,7 +814,7 @@ namespace C1DigiUserSoft
                     }
                     else
                     {
-                      if (gcTriasDaily - endY > startY)
+                      if (gcDistanceBandSpan - endY > startY)
                         vsPrinter.Y1 = (object) (750 - startY);
                       else
                         vsPrinter.Y1 = (object) (endY - 750);
@@ -828,7 +828,7 @@ namespace C1DigiUserSoft
                   }
                   else
                   {
-                    if (endY > gcTriasDaily - startY)
+                    if (endY > gcDistanceBandSpan - startY)
                       vsPrinter.Y2 = (object) (750 - endY);
                     else
                       vsPrinter.Y2 = (object) (startY - 750);
@@ -851,7 +851,7 @@ namespace C1DigiUserSoft
                   }
                   else
                   {
-                    if (endY > gcTriasDaily - startY)
+                    if (endY > gcDistanceBandSpan - startY)
                       vsPrinter.Y2 = (object) (750 - endY);
                     else
                       vsPrinter.Y2 = (object) (startY - 750);
