@@ -32,7 +32,7 @@ namespace C1DigiUserSoft
         int carry = 0;
         // One day column covers 180 seconds, which is 360 read units at two units per second. The
         // 8-hour view divides this by 3 to get 120 units per column.
-        int blockSeconds = 360;
+        int blockUnits = 360;
         int xOrigin = gcGraphXOrigin;
         int graphWidth = gcGraphWidth;
         // Column spacing is the graph width divided by 20 and rounded. Changing it moves every x
@@ -122,7 +122,7 @@ namespace C1DigiUserSoft
             while (index <= endIndex)
             {
               xPos = xOrigin + xStep * index;
-              readPos = baseOffset + (long) (index * blockSeconds);
+              readPos = baseOffset + (long) (index * blockUnits);
               // A 3501 result leaves the column blank. The previous values are kept and the next
               // column joins to them.
               ret = DTSA_ExpandDataRead((int) readPos, 360, ref submain.CLS99999.grEXPDATREAD_TBL);
@@ -353,7 +353,7 @@ namespace C1DigiUserSoft
             {
               xPos = xOrigin + xStep * index;
               // index × 360 / 3 = index × 120 units, which is 60 s per column.
-              readPos = (long) Math.Round((double) baseOffset + (double) (index * blockSeconds) / 3.0);
+              readPos = (long) Math.Round((double) baseOffset + (double) (index * blockUnits) / 3.0);
               ret = DTSA_ExpandDataRead((int) readPos, 120, ref submain.CLS99999.grEXPDATREAD_TBL);
               if (ret == 0)
               {
