@@ -509,10 +509,9 @@ namespace C1DigiUserSoft
           {
             // The 4-minute view has two columns per second: 240 s × 2 = 480 columns.
             pageDate = Conversions.ToDate(Strings.Format((object) printStartPageDate, "yyyy/MM/dd 00:00:00"));
-            DateTime pageDayStart = Conversions.ToDate(Strings.Format((object) printStartPageDate, "yyyy/MM/dd 00:00:00"));
             // This is the page start's offset within its day, in seconds. It is used below to
             // decide whether the final point falls on this page.
-            long pageSeconds = DateAndTime.DateDiff(DateInterval.Second, pageDayStart, printStartPageDate, FirstDayOfWeek.Sunday, FirstWeekOfYear.Jan1);
+            long pageSeconds = DateAndTime.DateDiff(DateInterval.Second, pageDate, printStartPageDate, FirstDayOfWeek.Sunday, FirstWeekOfYear.Jan1);
             if (Strings.Format((object) printStartPageDate, "yyyy/MM/dd HH:mm").CompareTo(Strings.Format((object) submain.CLS99999.gdtBasic[0].RecStart, "yyyy/MM/dd HH:mm")) > 0)
             {
               startIndex = 0;
