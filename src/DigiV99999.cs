@@ -123,8 +123,8 @@ namespace C1DigiUserSoft
             {
               xPos = xOrigin + xStep * index;
               readPos = baseOffset + (long) (index * blockUnits);
-              // A 3501 result leaves the column blank. The previous values are kept and the next
-              // column joins to them.
+              // A DTSA_NODATA result leaves the column blank. The previous values are kept and the
+              // next column joins to them.
               ret = DTSA_ExpandDataRead((int) readPos, 360, ref submain.CLS99999.grEXPDATREAD_TBL);
               if (ret == 0)
               {
@@ -285,7 +285,7 @@ namespace C1DigiUserSoft
                 engPrevMin = Ybottom;
                 engPrevMax = Ytemp;
               }
-              else if (ret != 3501 && !submain.CLS99999.FncDLLErr(ret))
+              else if (ret != DTSA_NODATA && !submain.CLS99999.FncDLLErr(ret))
                 return;
               ++index;
             }
@@ -499,7 +499,7 @@ namespace C1DigiUserSoft
                 engPrevMin = Ybottom;
                 engPrevMax = Ytemp;
               }
-              else if (ret != 3501 && !submain.CLS99999.FncDLLErr(ret))
+              else if (ret != DTSA_NODATA && !submain.CLS99999.FncDLLErr(ret))
                 return;
               ++index;
             }
@@ -738,7 +738,7 @@ namespace C1DigiUserSoft
                 engPrevMin = Ybottom;
                 engPrevMax = Ytemp;
               }
-              else if (ret != 3501 && !submain.CLS99999.FncDLLErr(ret))
+              else if (ret != DTSA_NODATA && !submain.CLS99999.FncDLLErr(ret))
                 return;
               ++index;
             }
@@ -900,7 +900,7 @@ namespace C1DigiUserSoft
                 engPrevMin = Ybottom;
                 engPrevMax = Ytemp;
               }
-              else if (ret != 3501 && !submain.CLS99999.FncDLLErr(ret))
+              else if (ret != DTSA_NODATA && !submain.CLS99999.FncDLLErr(ret))
                 return;
             }
             vsPrinter = (AxVSPrinter) null;
