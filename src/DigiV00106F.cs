@@ -22,7 +22,7 @@ namespace C1DigiUserSoft
       this.VSPrinter.Dock = DockStyle.Fill;
       this.VSPrinter.Name = "VSPrinter";
       this.ClientSize = new Size(600, 850);
-      this.Controls.Add((Control) this.VSPrinter);
+      this.Controls.Add(this.VSPrinter);
       this.Name = nameof (DigiV00106F);
       this.Text = "Print preview";
       this.ResumeLayout(false);

@@ -50,14 +50,14 @@ namespace C1DigiUserSoft
 
     public bool FncDLLErr(int lngErrCode)
     {
-      int num = (int) Interaction.MsgBox((object) ("The data DLL returned error code " + Conversions.ToString(lngErrCode) + "."), MsgBoxStyle.Critical, (object) null);
+      Interaction.MsgBox("The data DLL returned error code " + Conversions.ToString(lngErrCode) + ".", MsgBoxStyle.Critical, null);
       return false;
     }
 
     public void FncRebootErrMsg(string strProcName, string strErrDescription, ref string strErrDetail)
     {
       strErrDetail = "An error occurred in " + strProcName + "." + "\r\n" + strErrDescription + "\r\n" + "Please restart the program.";
-      int num = (int) Interaction.MsgBox((object) strErrDetail, MsgBoxStyle.Critical, (object) null);
+      Interaction.MsgBox(strErrDetail, MsgBoxStyle.Critical, null);
     }
   }
 }

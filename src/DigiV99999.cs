@@ -290,7 +290,7 @@ namespace C1DigiUserSoft
               ++index;
             }
             // Only the local reference is dropped. The form still holds the printer control.
-            vsPrinter = (AxVSPrinter) null;
+            vsPrinter = null;
           }
           else if (Operators.ConditionalCompareObjectEqual(pTimeType, (object) 8, false))
           {
@@ -503,7 +503,7 @@ namespace C1DigiUserSoft
                 return;
               ++index;
             }
-            vsPrinter = (AxVSPrinter) null;
+            vsPrinter = null;
           }
           else
           {
@@ -903,7 +903,7 @@ namespace C1DigiUserSoft
               else if (ret != DTSA_NODATA && !submain.CLS99999.FncDLLErr(ret))
                 return;
             }
-            vsPrinter = (AxVSPrinter) null;
+            vsPrinter = null;
           }
         }
         catch (Exception ex)

@@ -15,7 +15,7 @@ namespace C1DigiUserSoft
       DigiV00106F objForm = submain.SubStart(args);
       if (objForm == null)
         return;
-      Application.Run((Form) objForm);
+      Application.Run(objForm);
     }
 
     // Loads the recording named by args(0) and draws the first page of the view args(1) from the
@@ -27,7 +27,7 @@ namespace C1DigiUserSoft
       if (ret != 0)
       {
         submain.CLS99999.FncDLLErr(ret);
-        return (DigiV00106F) null;
+        return null;
       }
       DigiV99999.DTSA_GetExpandDataInfo(ref submain.CLS99999.grEXPDATAINFO_TIME_TBL, ref submain.CLS99999.grEXPDATAINFO_NAME_TBL, ref submain.CLS99999.grEXPDATAINFO_RUN_TBL);
       submain.CLS99999.gdtBasic[0].RecStart = submain.CLS99999.grEXPDATAINFO_TIME_TBL.dtRecStart;

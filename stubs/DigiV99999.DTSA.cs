@@ -32,7 +32,7 @@ namespace C1DigiUserSoft
         {
           if (lines[index].Trim().Length == 0)
           {
-            units.Add((int[]) null);
+            units.Add(null);
           }
           else
           {
