@@ -26,9 +26,9 @@ namespace C1DigiUserSoft
         string[] lines = File.ReadAllLines(fileName);
         DateTime recStart = DateTime.ParseExact(lines[0], "yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
         List<int[]> units = new List<int[]>();
-        int num = checked (lines.Length - 1);
+        int lastLine = checked (lines.Length - 1);
         int index = 1;
-        while (index <= num)
+        while (index <= lastLine)
         {
           if (lines[index].Trim().Length == 0)
           {
