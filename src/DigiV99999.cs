@@ -125,7 +125,7 @@ namespace C1DigiUserSoft
               readPos = baseOffset + (long) (index * blockUnits);
               // A DTSA_NODATA result leaves the column blank. The previous values are kept and the
               // next column joins to them.
-              ret = DTSA_ExpandDataRead((int) readPos, 360, ref submain.CLS99999.grEXPDATREAD_TBL);
+              ret = DTSA_ExpandDataRead((int) readPos, blockUnits, ref submain.CLS99999.grEXPDATREAD_TBL);
               if (ret == 0)
               {
                 vsPrinter.PenColor = Color.DarkRed;
